@@ -1,0 +1,8 @@
+using System;
+
+namespace Think
+{
+    public partial class Locker : ILocker, IDisposable
+    {
+    }
+}
