@@ -27,6 +27,34 @@ namespace Think
                 return null;
             }
 
+            /// <summary>
+            /// Copies every property from the member of the same name of a license or a description
+            /// </summary>
+            /// <param name="l">License or license description</param>
+            /// <returns>This instance</returns>
+            private License DynamicFill(dynamic l)
+            {
+                DeviceId = l.DeviceId;
+                LicenseKey = l.LicenseKey;
+                Description = l.Description;
+                LastActivity = l.LastActivity;
+                IsValid = l.IsValid;
+                ExpirationDate = l.ExpirationDate;
+                FeatureFlag1 = l.FeatureFlag1;
+                FeatureFlag2 = l.FeatureFlag2;
+                FeatureFlag3 = l.FeatureFlag3;
+                FeatureFlag4 = l.FeatureFlag4;
+                FeatureFlag5 = l.FeatureFlag5;
+                FeatureFlag6 = l.FeatureFlag6;
+                FeatureFlag7 = l.FeatureFlag7;
+                FeatureFlag8 = l.FeatureFlag8;
+                FeatureNumericFlag1 = l.FeatureNumericFlag1;
+                FeatureNumericFlag2 = l.FeatureNumericFlag2;
+                FeatureNumericFlag3 = l.FeatureNumericFlag3;
+                FeatureNumericFlag4 = l.FeatureNumericFlag4;
+                return this;
+            }
+
         }
     }
 }
