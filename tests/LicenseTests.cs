@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Dynamic;
+using System.Linq;
 using Microsoft.CSharp.RuntimeBinder;
 using Think;
 using Xunit;
@@ -17,23 +19,28 @@ public class LicenseTests
     public void FromDynamicLicenseDescCopiesEveryMember()
     {
         dynamic d = new ExpandoObject();
+        var members = (IDictionary<string, object>)d;
         d.DeviceId = "device"; d.LicenseKey = "key"; d.Description = "desc";
         d.LastActivity = 42L; d.IsValid = (bool?)true; d.ExpirationDate = (DateTime?)new DateTime(2030, 1, 2);
-        d.FeatureFlag1 = true; d.FeatureFlag2 = true; d.FeatureFlag3 = true; d.FeatureFlag4 = true;
-        d.FeatureFlag5 = true; d.FeatureFlag6 = true; d.FeatureFlag7 = true; d.FeatureFlag8 = true;
         d.FeatureNumericFlag1 = (short)1; d.FeatureNumericFlag2 = (short)2;
         d.FeatureNumericFlag3 = (short)3; d.FeatureNumericFlag4 = (short)4;
 
-        Locker.License lic = Locker.License.FromDynamicLicenseDesc(d);
+        // One flag is set at a time, so a flag copied from another member shows.
+        for (int i = 1; i <= 8; i++)
+        {
+            for (int j = 1; j <= 8; j++) members["FeatureFlag" + j] = i == j;
 
-        Assert.Equal(("device", "key", "desc", 42L, (bool?)true, (DateTime?)new DateTime(2030, 1, 2)),
-            (lic.DeviceId, lic.LicenseKey, lic.Description, lic.LastActivity, lic.IsValid, lic.ExpirationDate));
-        Assert.All(new[] { lic.FeatureFlag1, lic.FeatureFlag2, lic.FeatureFlag3, lic.FeatureFlag4,
-            lic.FeatureFlag5, lic.FeatureFlag6, lic.FeatureFlag7, lic.FeatureFlag8 }, Assert.True);
-        Assert.Equal(new short[] { 1, 2, 3, 4 },
-            new[] { lic.FeatureNumericFlag1, lic.FeatureNumericFlag2, lic.FeatureNumericFlag3, lic.FeatureNumericFlag4 });
+            Locker.License lic = Locker.License.FromDynamicLicenseDesc(d);
 
-        ((System.Collections.Generic.IDictionary<string, object>)d).Remove("FeatureNumericFlag4");
+            Assert.Equal(("device", "key", "desc", 42L, (bool?)true, (DateTime?)new DateTime(2030, 1, 2)),
+                (lic.DeviceId, lic.LicenseKey, lic.Description, lic.LastActivity, lic.IsValid, lic.ExpirationDate));
+            Assert.Equal(Enumerable.Range(1, 8).Select(j => j == i), new[] { lic.FeatureFlag1, lic.FeatureFlag2,
+                lic.FeatureFlag3, lic.FeatureFlag4, lic.FeatureFlag5, lic.FeatureFlag6, lic.FeatureFlag7, lic.FeatureFlag8 });
+            Assert.Equal(new short[] { 1, 2, 3, 4 },
+                new[] { lic.FeatureNumericFlag1, lic.FeatureNumericFlag2, lic.FeatureNumericFlag3, lic.FeatureNumericFlag4 });
+        }
+
+        members.Remove("FeatureNumericFlag4");
         Assert.Throws<RuntimeBinderException>(() => Locker.License.FromDynamicLicenseDesc(d));
     }
 
