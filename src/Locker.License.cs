@@ -1,6 +1,4 @@
 using System;
-using System.Dynamic;
-using System.Linq.Expressions;
 using System.ComponentModel;
 
 namespace Think
@@ -128,11 +126,10 @@ namespace Think
                 // The private constructor leaves every property unset: strings null, IsValid and
                 // ExpirationDate null, flags false, numeric features zero. Those defaults stay in
                 // place for anything DynamicFill does not assign.
-                License newLicense = new License();
                 // The result of DynamicFill is returned directly, so this method gives back
                 // whatever that call returns. A dynamic argument is bound at run time, so a
                 // missing or mistyped member fails only when it is reached.
-                return newLicense.DynamicFill(l);
+                return new License().DynamicFill(l);
             }  
         }
     }    

@@ -24,7 +24,7 @@ namespace Think
         {
             // Calls are bound at run time; a missing or mismatched engine member throws
             // RuntimeBinderException here, not at compile time.
-            return (T)_realLocker.Create<T>(args);
+            return _realLocker.Create<T>(args);
         }
 
              public string GetDeviceId()
